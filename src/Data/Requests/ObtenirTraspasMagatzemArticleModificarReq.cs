@@ -1,0 +1,15 @@
+using MediatR;
+using MyApp.Application.Infrastructure.Interfaces.Queries;
+using MyApp.Common.Wrapper;
+using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Models;
+
+namespace MyApp.TraspassosMagatzem.StdFormPlugin.Data.Requests;
+
+/// <summary>
+/// The fields match the clone request; MediatR picks the handler by record type.
+/// </summary>
+public record ObtenirTraspasMagatzemArticleModificarReq : IRequest<Result<TraspasMagatzemArticleModel?>>
+{
+    public int KeyDoc { get; init; }
+    public int Linia { get; init; }
+}
