@@ -1,7 +1,5 @@
 using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
-using MyApp.BlazorComponents.ButronsActions;
-using MyApp.TraspassosMagatzem.StdFormPlugin.Services.Traspas_Magatzem;
 
 namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
 {

@@ -1,10 +1,6 @@
-using MyApp.Application.Features.ExistenciaSerieLotFeatures.ViewFilters;
-using MyApp.BlazorServer.Common;
 using MyApp.BlazorServer.Abstractions.ViewControllers;
-using MyApp.BlazorServer.ViewModels;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Models;
 using MyApp.TraspassosMagatzem.StdSharedPlugin.Data.Requests;
-using MyApp.TraspassosMagatzem.StdSharedPlugin.Data.Responses;
 using MyApp.BlazorServer.Abstractions;
 using Microsoft.AspNetCore.Components;
 

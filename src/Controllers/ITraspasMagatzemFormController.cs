@@ -1,18 +1,14 @@
 using Microsoft.AspNetCore.Components;
-using MyApp.BlazorServer.Common;
 using MyApp.BlazorServer.Abstractions.ViewControllers;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Models;
 using MyApp.TraspassosMagatzem.StdSharedPlugin.Data.Requests;
-using MyApp.TraspassosMagatzem.StdSharedPlugin.Data.Responses;
 using MyApp.BlazorServer.Abstractions;
 using MyApp.Facade.UI.Abstractions;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Facades;
 using MyApp.Common.Enums;
-using MyApp.Application.Features.ConfiguracionsFeatures.Projections;
 using Microsoft.Extensions.Localization;
 using MyApp.TraspassosMagatzem.StdSharedPlugin.App.Translations;
 using MyApp.Facade.UI.Abstractions.Infrastructure;
-using MyApp.BlazorServer.Abstractions.GeneralControllers;
 using MyApp.Application.Features.MagatzemFeatures.Projections;
 using Microsoft.AspNetCore.Components.Forms;
 

@@ -2,7 +2,6 @@ using MyApp.Application.Features.ArticleFeatures.Projections;
 using MyApp.Application.Features.ExistenciaSerieLotFeatures.Projections;
 using MyApp.Common.Data.Models;
 using MyApp.Common.Enums;
-using MyApp.Common.Extensions;
 using MyApp.Common.Services;
 using MyApp.Common.Wrapper;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Models;

@@ -1,17 +1,13 @@
 using Blazored.FluentValidation;
-using MyApp.Application.Features.ArticleFeatures.Filters;
 using MyApp.Application.Features.ArticleFeatures.Projections;
 using MyApp.Application.Features.ExistenciaSerieLotFeatures.Projections;
-using MyApp.Application.Features.ExistenciaSerieLotFeatures.ViewFilters;
 using MyApp.Common.Enums;
 using MyApp.Common.Wrapper;
 using MyApp.Facade.UI.Abstractions.Infrastructure;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Models;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Requests;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Responses;
-using MyApp.TraspassosMagatzem.StdSharedPlugin.Commands.Ver;
 using MyApp.TraspassosMagatzem.StdSharedPlugin.Data.Requests;
-using MyApp.TraspassosMagatzem.StdSharedPlugin.Data.Responses;
 
 namespace MyApp.TraspassosMagatzem.StdFormPlugin.Facades;
 

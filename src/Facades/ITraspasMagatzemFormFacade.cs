@@ -1,15 +1,11 @@
 using Blazored.FluentValidation;
-using MyApp.Application.Features.ExercicisFeatures.Projections;
 using MyApp.Application.Features.MagatzemFeatures.Projections;
-using MyApp.BlazorServer.Features.Country.ViewFilters;
 using MyApp.Common.Enums;
 using MyApp.Common.Wrapper;
 using MyApp.Facade.UI.Abstractions.Infrastructure;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Models;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Requests;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Responses;
-using MyApp.TraspassosMagatzem.StdSharedPlugin.Commands.Ver;
-using MyApp.TraspassosMagatzem.StdSharedPlugin.Data.Responses;
 
 namespace MyApp.TraspassosMagatzem.StdFormPlugin.Facades;
 

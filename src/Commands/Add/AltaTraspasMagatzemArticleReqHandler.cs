@@ -5,7 +5,6 @@ using MediatR;
 using MyApp.Application.Infrastructure.DbMessages;
 using MyApp.Common.Wrapper;
 using MyApp.Domain.Entities;
-using MyApp.Application.Mappings.AutoMapper;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Requests;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Responses;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Infrastructure;

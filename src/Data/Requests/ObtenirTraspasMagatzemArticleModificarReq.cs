@@ -1,5 +1,4 @@
 using MediatR;
-using MyApp.Application.Infrastructure.Interfaces.Queries;
 using MyApp.Common.Wrapper;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Models;
 
