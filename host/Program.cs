@@ -5,6 +5,7 @@ using MyApp.TraspassosMagatzem.StdFormPlugin;
 // The ERP's host for the transfer form plug-in: registers the program's services and the plug-in,
 // creates the database with the master data when it is missing, and serves the form.
 var builder = WebApplication.CreateBuilder(args);
+builder.WebHost.UseStaticWebAssets();
 builder.Services.AddRazorComponents().AddInteractiveServerComponents();
 builder.Services.AddMyApp(builder.Configuration);
 builder.Services.AddTraspassosMagatzemStdFormPlugin();
