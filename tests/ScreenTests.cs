@@ -143,6 +143,29 @@ public class ScreenTests : TestApp
     }
 
     [Fact]
+    public async Task AnUnsavedHeaderChangeStaysWhenALinePopupCloses()
+    {
+        var doc = await AltaDocumentAsync();
+        await AltaLiniaAsync(doc.KeyDoc, "A001");
+        var cut = Form(FormAction.Modificar, doc.Id);
+
+        await Escriu(cut, "input[name=referencia_textbox]", "no guardada");
+        await Clica(cut, "#articles-tab");
+        cut.WaitForElement("tbody tr");
+        await Clica(cut, "button[name=tt-edit-model]");
+        await Clica(cut, ".dxpopup button[name=Tancar]");
+        cut.WaitForAssertion(() => Assert.Empty(cut.FindAll(".dxpopup")));
+        await Clica(cut, "[role=tab]:first-child");
+
+        Assert.Equal("no guardada", cut.Find("input[name=referencia_textbox]").GetAttribute("value"));
+        Assert.True(cut.Find("button[name=Eliminar]").HasAttribute("disabled"));
+        await Clica(cut, "button[name=Guardar]");
+        cut.WaitForAssertion(() => Assert.False(cut.Find("button[name=Eliminar]").HasAttribute("disabled")));
+        await using var db = Db();
+        Assert.Equal("no guardada", (await db.TraspassosMagatzem.SingleAsync()).Referencia);
+    }
+
+    [Fact]
     public async Task TheGridListsTheLinesSortedByArticle()
     {
         var doc = await AltaDocumentAsync();
@@ -196,5 +219,26 @@ public class ScreenTests : TestApp
         Assert.Equal(4, refrescos);
         await using var db = Db();
         Assert.Equal([2], await db.TraspassosMagatzemArticles.Select(x => x.Linia).ToListAsync());
+    }
+
+    [Fact]
+    public async Task TheLinePopupShowsItsErrorsAndAsksBeforeClosingAChange()
+    {
+        var doc = await AltaDocumentAsync();
+        var cut = Render<TraspasMagatzemArticleGrid>(p => p
+            .Add(x => x.RootModel, new TraspasMagatzemRootModel { PkeysDto = new() { KeyDoc = doc.KeyDoc }, CodiMagatzemOrigen = 1, CodiMagatzemDesti = 2 }));
+
+        await Clica(cut, "button[name=tt-new-model]");
+        await Escriu(cut, "input[name=quantitat2_spinedit]", "2");
+        await Clica(cut, "button[name=Guardar]");
+        await Clica(cut, "#ValidationFlyoutTarget");
+        Assert.Contains("Article", cut.Find(".validation-errors").TextContent);
+
+        await Clica(cut, "button[name=Tancar]");
+        Assert.Contains("canvis sense guardar", cut.Markup);
+        await Clica(cut, "button[name=popup-primary]");
+        cut.WaitForAssertion(() => Assert.Empty(cut.FindAll(".dxpopup")));
+        await using var db = Db();
+        Assert.Empty(db.TraspassosMagatzemArticles);
     }
 }

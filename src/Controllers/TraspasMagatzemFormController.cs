@@ -115,8 +115,10 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Controllers
             SetUIFlags(isEliminarModelButtonEnabled: formAction == FormAction.Modificar, isLoadingForm: false);
         }
 
+        /// <summary>Reloads the stored header after a line change; unsaved header changes are kept as they are.</summary>
         public async Task RefreshFormAsync()
         {
+            if (IsDirty) return;
             SetEditModel(await _facade.InitModificarModelAsync(EditModel.Id));
             SetUIFlags(isDirty: false);
         }
