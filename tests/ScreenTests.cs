@@ -6,7 +6,9 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using MyApp.Common.Enums;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Components;
+using MyApp.TraspassosMagatzem.StdFormPlugin.Controllers;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Models;
+using MyApp.TraspassosMagatzem.StdSharedPlugin.Data.Requests;
 
 namespace MyApp.Tests;
 
@@ -240,5 +242,24 @@ public class ScreenTests : TestApp
         cut.WaitForAssertion(() => Assert.Empty(cut.FindAll(".dxpopup")));
         await using var db = Db();
         Assert.Empty(db.TraspassosMagatzemArticles);
+    }
+
+    [Fact]
+    public async Task ALineControllerOpensCleanAfterAnEarlierLineWasClosed()
+    {
+        var doc = await AltaDocumentAsync();
+        var root = new TraspasMagatzemRootModel { PkeysDto = new() { KeyDoc = doc.KeyDoc }, CodiMagatzemOrigen = 1, CodiMagatzemDesti = 2 };
+        var linia = new TraspasMagatzemArticlePkeysReq { KeyDoc = doc.KeyDoc, Linia = await AltaLiniaAsync(doc.KeyDoc, "A001") };
+        var controller = Services.GetRequiredService<ITraspasMagatzemArticleFormController>();
+        await controller.InitFormAsync(root, FormAction.Modificar, linia, default);
+        controller.EditModel.Quantitat2 = 9;
+        await controller.TancarFormAsync();
+        await controller.OnAcceptTancarAsync();
+        Assert.Equal((false, false), (controller.GetTancarPopupVisible(), controller.GetCanSave()));
+
+        await controller.InitFormAsync(root, FormAction.Modificar, linia, default);
+        await controller.TancarFormAsync();
+        await controller.InitFormAsync(root, FormAction.Clonar, linia, default);
+        Assert.Equal((false, false), (controller.IsEliminarModelButtonEnabled, controller.GetCanSave()));
     }
 }

@@ -128,15 +128,16 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Controllers
             // Every SetUIFlags call follows the same pattern. An argument written as an assignment
             // changes that flag. An argument passed as the current value keeps the flag as it is.
             // Here the groups are expanded and the loading state is shown before any data is
-            // fetched.
+            // fetched, and delete, the unsaved changes and the validation flyout of an earlier
+            // line are cleared.
             SetUIFlags(MostrarSortirPopupVisible
                                 , MostrarEliminarModelPopupVisible
-                                , IsEliminarModelButtonEnabled
-                                , IsDirty
+                                , IsEliminarModelButtonEnabled = false
+                                , IsDirty = false
                                 , ExpandGroups = true
                                 , IsLoadingForm = true
-                                , IsValidationFlyoutOpen
-                                , IsValidationFlyoutButtonVisible
+                                , IsValidationFlyoutOpen = false
+                                , IsValidationFlyoutButtonVisible = false
                                 , true);
             TraspasMagatzemArticleModel? model = null;
 
@@ -291,14 +292,14 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Controllers
         }
         /// <summary>
         /// The popup is hidden before the parent is notified, so the parent callback sees the form
-        /// already closed.
+        /// already closed. Closing drops the exit confirmation and any unsaved changes.
         /// </summary>
         private async Task CloseFormAsync()
         {
-            SetUIFlags(MostrarSortirPopupVisible
+            SetUIFlags(MostrarSortirPopupVisible = false
                                 , MostrarEliminarModelPopupVisible
                                 , IsEliminarModelButtonEnabled
-                                , IsDirty
+                                , IsDirty = false
                                 , ExpandGroups
                                 , IsLoadingForm
                                 , IsValidationFlyoutOpen
