@@ -102,7 +102,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Controllers
         #endregion
 
         #region FORM LOGIC CONTROL FUNCTIONS
-        public Task<bool> ValidaRegistreExisteixPerSessioAsync(Guid id) => _facade.ValiadRegistreExisteixPerSessioAsync(id);
+        public Task<bool> ValidaRegistreExisteixPerSessioAsync(Guid id) => _facade.ValidaRegistreExisteixPerSessioAsync(id);
 
         public async Task InitFormAsync(FormAction formAction, Guid id, int codiExercici, string codiSerie)
         {

@@ -21,7 +21,7 @@ public interface ITraspasMagatzemFormFacade
     /// Checks whether the record with this id still exists for the current session before the form
     /// is loaded.
     /// </summary>
-    Task<bool> ValiadRegistreExisteixPerSessioAsync(Guid id);
+    Task<bool> ValidaRegistreExisteixPerSessioAsync(Guid id);
     Task<TraspasMagatzemModel> InitAltaModelAsync(int codiExercici, string codiSerie);
     Task<TraspasMagatzemModel> InitModificarModelAsync(Guid id);
     Task<TraspasMagatzemModel> InitClonarModelAsync(Guid id);

@@ -18,7 +18,7 @@ public class TraspasMagatzemFormFacade(IMediator mediator, IConfiguration config
     private int CodiEmpresa => configuration.GetValue<int>("Sessio:CodiEmpresa");
     private int CodiCanal => configuration.GetValue<int>("Sessio:CodiCanal");
 
-    public async Task<bool> ValiadRegistreExisteixPerSessioAsync(Guid id)
+    public async Task<bool> ValidaRegistreExisteixPerSessioAsync(Guid id)
         => (await mediator.Send(new ObtenirTraspasMagatzemExisteixPerSessioReq { Id = id, CodiEmpresa = CodiEmpresa, CodiCanal = CodiCanal })).Data;
 
     public Task<TraspasMagatzemModel> InitAltaModelAsync(int codiExercici, string codiSerie)
