@@ -34,8 +34,8 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
             if (Controller != null && Controller.EditModel != null)
             {
                 __builder.OpenComponent<global::MyApp.BlazorComponents.DialogsWindows.AdsFormPopup>(1);
-                __builder.AddComponentParameter(2, "Visible", (object)Controller.GetPopupVisible());
-                __builder.AddComponentParameter(3, "HeaderText", (object)Controller.BuscarTrad("Manteniment d'adreça"));
+                __builder.AddComponentParameter(2, "Visible", Controller.GetPopupVisible());
+                __builder.AddComponentParameter(3, "HeaderText", Controller.BuscarTrad("Manteniment d'adreça"));
                 // Closing the popup by other means, such as its own close button, also passes
                 // through the controller. This way the same unsaved-changes check can apply.
                 __builder.AddComponentParameter(4, "OnClosing", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::DevExpress.Blazor.PopupClosingEventArgs>(this, Controller.PopupClosingAsync));
@@ -49,17 +49,17 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                     __builder2.OpenElement(7, "div");
                     __builder2.AddAttribute(8, "class", "m-1");
                     __builder2.OpenComponent<global::DevExpress.Blazor.DxLoadingPanel>(9);
-                    __builder2.AddComponentParameter(10, "Visible", (object)Controller.IsLoadingForm);
-                    __builder2.AddComponentParameter(11, "Text", (object)Controller.BuscarTrad("Carregant"));
+                    __builder2.AddComponentParameter(10, "Visible", Controller.IsLoadingForm);
+                    __builder2.AddComponentParameter(11, "Text", Controller.BuscarTrad("Carregant"));
                     __builder2.AddComponentParameter(12, "CssClass", "w-100 h-75");
                     // While IsLoadingForm is true, the form underneath is hidden rather than just
                     // covered, so the user cannot edit half-loaded values.
-                    __builder2.AddComponentParameter(13, "IsContentVisible", (object)false);
+                    __builder2.AddComponentParameter(13, "IsContentVisible", false);
                     __builder2.AddAttribute(14, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) =>
                     {
                         __builder3.OpenComponent<global::Microsoft.AspNetCore.Components.Forms.EditForm>(15);
                         __builder3.AddComponentParameter(16, "name", "traspasMagatzem_form");
-                        __builder3.AddComponentParameter(17, "Model", (object)Controller.EditModel);
+                        __builder3.AddComponentParameter(17, "Model", Controller.EditModel);
                         __builder3.AddComponentParameter(18, "OnValidSubmit", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::Microsoft.AspNetCore.Components.Forms.EditContext>(this, Controller.HandleValidSubmitAsync));
                         // The article list reacts when its dropdown opens or closes. This
                         // presumably lets the controller fill ArticlesDataSource when it is needed
@@ -84,23 +84,23 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                 // Automatic assembly scanning is turned off. The validator for
                                 // EditModel must be available another way, or no FluentValidation
                                 // rules run and every submit counts as valid.
-                                __builder5.AddComponentParameter(26, "DisableAssemblyScanning", (object)true);
+                                __builder5.AddComponentParameter(26, "DisableAssemblyScanning", true);
                                 __builder5.CloseComponent();
                                 __builder5.AddMarkupContent(27, "\r\n\r\n                        ");
                                 __builder5.OpenComponent<global::DevExpress.Blazor.DxFormLayoutTabPages>(28);
                                 // The active tab index is bound two-way, so the controller keeps
                                 // its own copy. With a single tab page this stays at 0 unless the
                                 // controller sets it.
-                                __builder5.AddComponentParameter(29, "ActiveTabIndex", (object)Controller.ActiveTabIndex);
+                                __builder5.AddComponentParameter(29, "ActiveTabIndex", Controller.ActiveTabIndex);
                                 __builder5.AddComponentParameter(30, "ActiveTabIndexChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<int>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => Controller.ActiveTabIndex = __value, Controller.ActiveTabIndex)));
                                 __builder5.AddAttribute(31, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder6) =>
                                 {
                                     __builder6.OpenComponent<global::DevExpress.Blazor.DxFormLayoutTabPage>(32);
-                                    __builder6.AddComponentParameter(33, "Caption", (object)Controller.BuscarTrad("Article"));
+                                    __builder6.AddComponentParameter(33, "Caption", Controller.BuscarTrad("Article"));
                                     __builder6.AddAttribute(34, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder7) =>
                                     {
                                         __builder7.OpenComponent<global::MyApp.BlazorComponents.AdsFormLayoutItem>(35);
-                                        __builder7.AddComponentParameter(36, "Caption", (object)Controller.BuscarTrad("Article"));
+                                        __builder7.AddComponentParameter(36, "Caption", Controller.BuscarTrad("Article"));
                                         __builder7.AddComponentParameter(37, "ColSpanMd", 4);
                                         // The required-caption class is only styling. The actual
                                         // requirement has to come from the validator.
@@ -120,7 +120,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                                 {
                                                     __builder10.OpenComponent<global::DevExpress.Blazor.DxListEditorColumn>(51);
                                                     __builder10.AddComponentParameter(52, "FieldName", "CodiArticle");
-                                                    __builder10.AddComponentParameter(53, "Caption", (object)Controller.BuscarTrad("Codi"));
+                                                    __builder10.AddComponentParameter(53, "Caption", Controller.BuscarTrad("Codi"));
                                                     // Widths are given in pixels per column, so the
                                                     // description column is more than three times as
                                                     // wide as the code column.
@@ -129,7 +129,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                                     __builder10.AddMarkupContent(55, "\r\n                                            ");
                                                     __builder10.OpenComponent<global::DevExpress.Blazor.DxListEditorColumn>(56);
                                                     __builder10.AddComponentParameter(57, "FieldName", "NomArticle");
-                                                    __builder10.AddComponentParameter(58, "Caption", (object)Controller.BuscarTrad("Descripció"));
+                                                    __builder10.AddComponentParameter(58, "Caption", Controller.BuscarTrad("Descripció"));
                                                     __builder10.AddComponentParameter(59, "Width", "50px");
                                                     // As with articles, the controller is told when the
                                                     // serial/lot dropdown opens or closes.
@@ -139,7 +139,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                         __builder7.CloseComponent();
                                         __builder7.AddMarkupContent(60, "\r\n                                ");
                                         __builder7.OpenComponent<global::MyApp.BlazorComponents.AdsFormLayoutItem>(61);
-                                        __builder7.AddComponentParameter(62, "Caption", (object)Controller.BuscarTrad("Tipus unitats"));
+                                        __builder7.AddComponentParameter(62, "Caption", Controller.BuscarTrad("Tipus unitats"));
                                         __builder7.AddComponentParameter(63, "ColSpanMd", 2);
                                         __builder7.AddAttribute(64, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment<object>)(context => __builder9 =>
                                         {
@@ -149,9 +149,9 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                             // type in this box. The unit type is shown only as
                                             // stored on EditModel, and the TextChanged binding has
                                             // no effect from the UI.
-                                            __builder9.AddComponentParameter(67, "Enabled", (object)false);
-                                            __builder9.AddComponentParameter(68, "ReadOnly", (object)Controller.GetIsFormReadOnly());
-                                            __builder9.AddComponentParameter(69, "Text", (object)Controller.EditModel.CodiUnitatArticle);
+                                            __builder9.AddComponentParameter(67, "Enabled", false);
+                                            __builder9.AddComponentParameter(68, "ReadOnly", Controller.GetIsFormReadOnly());
+                                            __builder9.AddComponentParameter(69, "Text", Controller.EditModel.CodiUnitatArticle);
                                             __builder9.AddComponentParameter(70, "TextChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<string>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => Controller.EditModel.CodiUnitatArticle = __value, Controller.EditModel.CodiUnitatArticle)));
                                             __builder9.AddComponentParameter(71, "TextExpression", (System.Linq.Expressions.Expression<Func<string>>)(() => Controller.EditModel.CodiUnitatArticle));
                                             __builder9.CloseComponent();
@@ -159,14 +159,14 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                         __builder7.CloseComponent();
                                         __builder7.AddMarkupContent(72, "\r\n                                ");
                                         __builder7.OpenComponent<global::MyApp.BlazorComponents.AdsFormLayoutItem>(73);
-                                        __builder7.AddComponentParameter(74, "Caption", (object)Controller.BuscarTrad("Descripció"));
+                                        __builder7.AddComponentParameter(74, "Caption", Controller.BuscarTrad("Descripció"));
                                         __builder7.AddComponentParameter(75, "ColSpanMd", 4);
                                         __builder7.AddAttribute(76, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment<object>)(context => __builder9 =>
                                         {
                                             __builder9.OpenComponent<global::MyApp.BlazorComponents.AdsTextBox>(77);
                                             __builder9.AddComponentParameter(78, "name", "descripcio_textedit");
-                                            __builder9.AddComponentParameter(79, "ReadOnly", (object)Controller.GetIsFormReadOnly());
-                                            __builder9.AddComponentParameter(80, "Text", (object)Controller.EditModel.Descripcio);
+                                            __builder9.AddComponentParameter(79, "ReadOnly", Controller.GetIsFormReadOnly());
+                                            __builder9.AddComponentParameter(80, "Text", Controller.EditModel.Descripcio);
                                             __builder9.AddComponentParameter(81, "TextChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<string>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => Controller.EditModel.Descripcio = __value, Controller.EditModel.Descripcio)));
                                             __builder9.AddComponentParameter(82, "TextExpression", (System.Linq.Expressions.Expression<Func<string>>)(() => Controller.EditModel.Descripcio));
                                             __builder9.CloseComponent();
@@ -174,7 +174,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                         __builder7.CloseComponent();
                                         __builder7.AddMarkupContent(83, "\r\n                                ");
                                         __builder7.OpenComponent<global::MyApp.BlazorComponents.AdsFormLayoutItem>(84);
-                                        __builder7.AddComponentParameter(85, "Caption", (object)Controller.BuscarTrad("N. Serie/Lot"));
+                                        __builder7.AddComponentParameter(85, "Caption", Controller.BuscarTrad("N. Serie/Lot"));
                                         __builder7.AddComponentParameter(86, "ColSpanMd", 2);
                                         __builder7.AddAttribute(87, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment<object>)(context => __builder9 =>
                                         {
@@ -191,7 +191,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                                 {
                                                     __builder10.OpenComponent<global::DevExpress.Blazor.DxListEditorColumn>(99);
                                                     __builder10.AddComponentParameter(100, "FieldName", "CodiSerieLot");
-                                                    __builder10.AddComponentParameter(101, "Caption", (object)Controller.BuscarTrad("Descripció"));
+                                                    __builder10.AddComponentParameter(101, "Caption", Controller.BuscarTrad("Descripció"));
                                                     __builder10.AddComponentParameter(102, "Width", "65px");
                                                     __builder10.CloseComponent();
                                                 }));
@@ -199,7 +199,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                         __builder7.CloseComponent();
                                         __builder7.AddMarkupContent(103, "\r\n                                ");
                                         __builder7.OpenComponent<global::MyApp.BlazorComponents.AdsFormLayoutItem>(104);
-                                        __builder7.AddComponentParameter(105, "Caption", (object)Controller.BuscarTrad("Caixes"));
+                                        __builder7.AddComponentParameter(105, "Caption", Controller.BuscarTrad("Caixes"));
                                         __builder7.AddComponentParameter(106, "ColSpanMd", 2);
                                         __builder7.AddAttribute(107, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment<object>)(context => __builder9 =>
                                         {
@@ -216,7 +216,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                         __builder7.CloseComponent();
                                         __builder7.AddMarkupContent(114, "\r\n                                ");
                                         __builder7.OpenComponent<global::MyApp.BlazorComponents.AdsFormLayoutItem>(115);
-                                        __builder7.AddComponentParameter(116, "Caption", (object)Controller.BuscarTrad("Unitats"));
+                                        __builder7.AddComponentParameter(116, "Caption", Controller.BuscarTrad("Unitats"));
                                         __builder7.AddComponentParameter(117, "ColSpanMd", 2);
                                         // Only units is marked with the required caption style.
                                         // Boxes has no such marker.
@@ -232,7 +232,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                         __builder7.CloseComponent();
                                         __builder7.AddMarkupContent(126, "\r\n\r\n                                ");
                                         __builder7.OpenComponent<global::MyApp.BlazorComponents.AdsFormLayoutItem>(127);
-                                        __builder7.AddComponentParameter(128, "Caption", (object)Controller.BuscarTrad("Preu mig"));
+                                        __builder7.AddComponentParameter(128, "Caption", Controller.BuscarTrad("Preu mig"));
                                         __builder7.AddComponentParameter(129, "ColSpanMd", 2);
                                         __builder7.AddAttribute(130, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment<object>)(context => __builder9 =>
                                         {
@@ -261,7 +261,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                         __builder7.CloseComponent();
                                         __builder7.AddMarkupContent(143, "\r\n\r\n                                ");
                                         __builder7.OpenComponent<global::MyApp.BlazorComponents.AdsFormLayoutItem>(144);
-                                        __builder7.AddComponentParameter(145, "Caption", (object)Controller.BuscarTrad("Observ."));
+                                        __builder7.AddComponentParameter(145, "Caption", Controller.BuscarTrad("Observ."));
                                         __builder7.AddComponentParameter(146, "ColSpanMd", 12);
                                         __builder7.AddAttribute(147, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment<object>)(context => __builder9 =>
                                         {
@@ -270,9 +270,9 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                             // The notes memo resizes itself automatically and
                                             // starts at four rows.
                                             __builder9.AddComponentParameter(150, "ResizeMode", global::DevExpress.Blazor.MemoResizeMode.Auto);
-                                            __builder9.AddComponentParameter(151, "Rows", (object)4);
-                                            __builder9.AddComponentParameter(152, "ReadOnly", (object)Controller.GetIsFormReadOnly());
-                                            __builder9.AddComponentParameter(153, "Text", (object)Controller.EditModel.Observacio);
+                                            __builder9.AddComponentParameter(151, "Rows", 4);
+                                            __builder9.AddComponentParameter(152, "ReadOnly", Controller.GetIsFormReadOnly());
+                                            __builder9.AddComponentParameter(153, "Text", Controller.EditModel.Observacio);
                                             __builder9.AddComponentParameter(154, "TextChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<string>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => Controller.EditModel.Observacio = __value, Controller.EditModel.Observacio)));
                                             __builder9.AddComponentParameter(155, "TextExpression", (System.Linq.Expressions.Expression<Func<string>>)(() => Controller.EditModel.Observacio));
                                             __builder9.CloseComponent();
@@ -289,11 +289,11 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                             __builder4.AddAttribute(158, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder5) =>
                             {
                                 __builder5.OpenComponent<global::DevExpress.Blazor.DxToolbarItem>(159);
-                                __builder5.AddComponentParameter(160, "BeginGroup", (object)true);
+                                __builder5.AddComponentParameter(160, "BeginGroup", true);
                                 __builder5.AddComponentParameter(161, "Name", "Activar/Desactivar Groups");
                                 __builder5.AddComponentParameter(162, "IconCssClass", "tb-icon fa-solid fa-eye");
-                                __builder5.AddComponentParameter(163, "Tooltip", (object)Controller.BuscarTrad("Activar/Desactivar grups"));
-                                __builder5.AddComponentParameter(164, "AdaptiveText", (object)Controller.BuscarTrad("A/D grups"));
+                                __builder5.AddComponentParameter(163, "Tooltip", Controller.BuscarTrad("Activar/Desactivar grups"));
+                                __builder5.AddComponentParameter(164, "AdaptiveText", Controller.BuscarTrad("A/D grups"));
                                 __builder5.AddComponentParameter(165, "Alignment", global::DevExpress.Blazor.ToolbarItemAlignment.Left);
                                 // CanviarEstatGroups and CanviarEstatValidationFlyout take no
                                 // parameters. Wrapping them in an Action lets them serve as
@@ -306,55 +306,55 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                 // The Id is a fixed string. Anything that locates this button by
                                 // id relies on it staying unchanged.
                                 __builder5.AddComponentParameter(169, "Id", "ValidationFlyoutTarget");
-                                __builder5.AddComponentParameter(170, "BeginGroup", (object)true);
+                                __builder5.AddComponentParameter(170, "BeginGroup", true);
                                 __builder5.AddComponentParameter(171, "Name", "Errors");
                                 __builder5.AddComponentParameter(172, "IconCssClass", "tb-icon fa-solid fa-circle-exclamation");
-                                __builder5.AddComponentParameter(173, "Tooltip", (object)Controller.BuscarTrad("Errors"));
-                                __builder5.AddComponentParameter(174, "AdaptiveText", (object)Controller.BuscarTrad("Errors"));
+                                __builder5.AddComponentParameter(173, "Tooltip", Controller.BuscarTrad("Errors"));
+                                __builder5.AddComponentParameter(174, "AdaptiveText", Controller.BuscarTrad("Errors"));
                                 __builder5.AddComponentParameter(175, "Alignment", global::DevExpress.Blazor.ToolbarItemAlignment.Right);
                                 __builder5.AddComponentParameter(176, "Click", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::DevExpress.Blazor.ToolbarItemClickEventArgs>(this, new Action(Controller.CanviarEstatValidationFlyout)));
                                 __builder5.AddComponentParameter(177, "RenderStyle", global::DevExpress.Blazor.ButtonRenderStyle.Danger);
                                 __builder5.AddComponentParameter(178, "RenderStyleMode", global::DevExpress.Blazor.ToolbarItemRenderStyleMode.Outline);
                                 // The errors button is visible only when the controller says so.
                                 // Clicking it toggles the validation flyout.
-                                __builder5.AddComponentParameter(179, "Visible", (object)Controller.IsValidationFlyoutButtonVisible);
+                                __builder5.AddComponentParameter(179, "Visible", Controller.IsValidationFlyoutButtonVisible);
                                 __builder5.CloseComponent();
                                 __builder5.AddMarkupContent(180, "\r\n\r\n                        ");
                                 __builder5.OpenComponent<global::DevExpress.Blazor.DxToolbarItem>(181);
-                                __builder5.AddComponentParameter(182, "BeginGroup", (object)true);
+                                __builder5.AddComponentParameter(182, "BeginGroup", true);
                                 __builder5.AddComponentParameter(183, "Name", "Guardar");
-                                __builder5.AddComponentParameter(184, "Text", (object)Controller.BuscarTrad("Guardar"));
+                                __builder5.AddComponentParameter(184, "Text", Controller.BuscarTrad("Guardar"));
                                 __builder5.AddComponentParameter(185, "RenderStyle", global::DevExpress.Blazor.ButtonRenderStyle.Success);
-                                __builder5.AddComponentParameter(186, "AdaptiveText", (object)Controller.BuscarTrad("Guardar"));
+                                __builder5.AddComponentParameter(186, "AdaptiveText", Controller.BuscarTrad("Guardar"));
                                 __builder5.AddComponentParameter(187, "Alignment", global::DevExpress.Blazor.ToolbarItemAlignment.Right);
-                                __builder5.AddComponentParameter(188, "Enabled", (object)Controller.GetCanSave());
+                                __builder5.AddComponentParameter(188, "Enabled", Controller.GetCanSave());
                                 // This button submits the enclosing EditForm instead of having its
                                 // own Click handler. Validation runs first, and then OnValidSubmit
                                 // or OnInvalidSubmit fires. It stays disabled whenever GetCanSave
                                 // returns false.
-                                __builder5.AddComponentParameter(189, "SubmitFormOnClick", (object)true);
+                                __builder5.AddComponentParameter(189, "SubmitFormOnClick", true);
                                 __builder5.CloseComponent();
                                 __builder5.AddMarkupContent(190, "\r\n\r\n                        ");
                                 __builder5.OpenComponent<global::DevExpress.Blazor.DxToolbarItem>(191);
-                                __builder5.AddComponentParameter(192, "BeginGroup", (object)true);
+                                __builder5.AddComponentParameter(192, "BeginGroup", true);
                                 __builder5.AddComponentParameter(193, "Name", "Eliminar");
-                                __builder5.AddComponentParameter(194, "Text", (object)Controller.BuscarTrad("Eliminar"));
+                                __builder5.AddComponentParameter(194, "Text", Controller.BuscarTrad("Eliminar"));
                                 __builder5.AddComponentParameter(195, "RenderStyle", global::DevExpress.Blazor.ButtonRenderStyle.Danger);
-                                __builder5.AddComponentParameter(196, "AdaptiveText", (object)Controller.BuscarTrad("Eliminar"));
+                                __builder5.AddComponentParameter(196, "AdaptiveText", Controller.BuscarTrad("Eliminar"));
                                 __builder5.AddComponentParameter(197, "Alignment", global::DevExpress.Blazor.ToolbarItemAlignment.Right);
                                 // Delete is enabled only by the controller flag. Clicking it calls
                                 // EliminarModelAsync, and the confirmation popup below is driven
                                 // by MostrarEliminarModelPopupVisible.
-                                __builder5.AddComponentParameter(198, "Enabled", (object)Controller.IsEliminarModelButtonEnabled);
+                                __builder5.AddComponentParameter(198, "Enabled", Controller.IsEliminarModelButtonEnabled);
                                 __builder5.AddComponentParameter(199, "Click", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::DevExpress.Blazor.ToolbarItemClickEventArgs>(this, Controller.EliminarModelAsync));
                                 __builder5.CloseComponent();
                                 __builder5.AddMarkupContent(200, "\r\n\r\n                        ");
                                 __builder5.OpenComponent<global::DevExpress.Blazor.DxToolbarItem>(201);
-                                __builder5.AddComponentParameter(202, "BeginGroup", (object)true);
+                                __builder5.AddComponentParameter(202, "BeginGroup", true);
                                 __builder5.AddComponentParameter(203, "Name", "Tancar");
-                                __builder5.AddComponentParameter(204, "Text", (object)Controller.BuscarTrad("Tancar"));
+                                __builder5.AddComponentParameter(204, "Text", Controller.BuscarTrad("Tancar"));
                                 __builder5.AddComponentParameter(205, "RenderStyle", global::DevExpress.Blazor.ButtonRenderStyle.Secondary);
-                                __builder5.AddComponentParameter(206, "AdaptiveText", (object)Controller.BuscarTrad("Tancar"));
+                                __builder5.AddComponentParameter(206, "AdaptiveText", Controller.BuscarTrad("Tancar"));
                                 __builder5.AddComponentParameter(207, "Alignment", global::DevExpress.Blazor.ToolbarItemAlignment.Right);
                                 // Closing goes through TancarFormAsync, not straight to hiding the
                                 // popup. This gives the controller the chance to show the
@@ -365,7 +365,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                             __builder4.CloseComponent();
                             __builder4.AddMarkupContent(209, "\r\n\r\n                    ");
                             __builder4.OpenComponent<global::MyApp.BlazorComponents.DialogsWindows.ValidationFlyout>(210);
-                            __builder4.AddComponentParameter(211, "IsOpen", (object)Controller.IsValidationFlyoutOpen);
+                            __builder4.AddComponentParameter(211, "IsOpen", Controller.IsValidationFlyoutOpen);
                             // When the flyout closes itself, the controller is told so that
                             // IsValidationFlyoutOpen stays in step with what is on screen.
                             __builder4.AddComponentParameter(212, "FlyoutIsClosed", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, new Action(Controller.TancarValidationFlyout)));
@@ -388,22 +388,22 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                 // inside it. Their visibility depends only on the controller, not on the form
                 // popup's Visible value.
                 __builder.OpenComponent<global::MyApp.BlazorComponents.DialogsWindows.AdsMessagePopup>(215);
-                __builder.AddComponentParameter(216, "Visible", (object)Controller.GetTancarPopupVisible());
-                __builder.AddComponentParameter(217, "HeaderText", (object)Controller.BuscarTrad("Tancar"));
-                __builder.AddComponentParameter(218, "BodyText", (object)Controller.BuscarTrad("Hi han canvis sense guardar, està segur que vol sortir?"));
-                __builder.AddComponentParameter(219, "PrimaryText", (object)Controller.BuscarTrad("Si"));
-                __builder.AddComponentParameter(220, "SecondaryText", (object)Controller.BuscarTrad("No"));
+                __builder.AddComponentParameter(216, "Visible", Controller.GetTancarPopupVisible());
+                __builder.AddComponentParameter(217, "HeaderText", Controller.BuscarTrad("Tancar"));
+                __builder.AddComponentParameter(218, "BodyText", Controller.BuscarTrad("Hi han canvis sense guardar, està segur que vol sortir?"));
+                __builder.AddComponentParameter(219, "PrimaryText", Controller.BuscarTrad("Si"));
+                __builder.AddComponentParameter(220, "SecondaryText", Controller.BuscarTrad("No"));
                 // Yes and No go to separate handlers. Leaving the form with unsaved changes
                 // happens only through OnAcceptTancarAsync.
                 __builder.AddComponentParameter(221, "OnClickPrimary", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<bool>(this, Controller.OnAcceptTancarAsync));
                 __builder.AddComponentParameter(222, "OnClickSecondary", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<bool>(this, Controller.OnRejectTancarAsync));
                 __builder.CloseComponent();
                 __builder.OpenComponent<global::MyApp.BlazorComponents.DialogsWindows.AdsDeleteMessagePopup>(223);
-                __builder.AddComponentParameter(224, "Visible", (object)Controller.MostrarEliminarModelPopupVisible);
-                __builder.AddComponentParameter(225, "HeaderText", (object)Controller.BuscarTrad("Eliminar"));
-                __builder.AddComponentParameter(226, "BodyText", (object)Controller.BuscarTrad("Vol eliminar aquest registre?"));
-                __builder.AddComponentParameter(227, "PrimaryText", (object)Controller.BuscarTrad("Si"));
-                __builder.AddComponentParameter(228, "SecondaryText", (object)Controller.BuscarTrad("No"));
+                __builder.AddComponentParameter(224, "Visible", Controller.MostrarEliminarModelPopupVisible);
+                __builder.AddComponentParameter(225, "HeaderText", Controller.BuscarTrad("Eliminar"));
+                __builder.AddComponentParameter(226, "BodyText", Controller.BuscarTrad("Vol eliminar aquest registre?"));
+                __builder.AddComponentParameter(227, "PrimaryText", Controller.BuscarTrad("Si"));
+                __builder.AddComponentParameter(228, "SecondaryText", Controller.BuscarTrad("No"));
                 // The line is deleted only after Yes here. Choosing No calls
                 // OnRejectEliminarModelAsync, so the controller can reset the popup flag.
                 __builder.AddComponentParameter(229, "OnClickPrimary", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<bool>(this, Controller.OnAcceptEliminarModelAsync));
