@@ -164,17 +164,15 @@ public class TraspasMagatzemArticleGrid : TraspasMagatzemArticleGridBase
 			// The delete confirmation sits outside the loading panel, so the panel's overlay does
 			// not cover it. Only the controller's flag decides whether it shows.
 			__builder.OpenComponent<MyApp.BlazorComponents.DialogsWindows.AdsDeleteMessagePopup>(77);
-			// The cast throws InvalidCastException during rendering unless Controller implements
-			// IEliminarGridController.
-			__builder.AddComponentParameter(78, "Visible", RuntimeHelpers.TypeCheck<bool>(((IEliminarGridController)Controller).MostrarEliminarModelPopupVisible));
+			__builder.AddComponentParameter(78, "Visible", RuntimeHelpers.TypeCheck<bool>(Controller.MostrarEliminarModelPopupVisible));
 			__builder.AddComponentParameter(79, "HeaderText", RuntimeHelpers.TypeCheck<string>(Controller.BuscarTrad("Eliminar")));
 			__builder.AddComponentParameter(80, "BodyText", RuntimeHelpers.TypeCheck<string>(Controller.BuscarTrad("Vol eliminar aquest registre?")));
 			__builder.AddComponentParameter(81, "PrimaryText", RuntimeHelpers.TypeCheck<string>(Controller.BuscarTrad("Si")));
 			__builder.AddComponentParameter(82, "SecondaryText", RuntimeHelpers.TypeCheck<string>(Controller.BuscarTrad("No")));
 			// Using this as the receiver makes Blazor re-render this component after the
 			// controller's accept or reject handler finishes.
-			__builder.AddComponentParameter(83, "OnClickPrimary", RuntimeHelpers.TypeCheck<EventCallback<bool>>(EventCallback.Factory.Create<bool>(this, ((IEliminarGridController)Controller).OnAcceptEliminarModelAsync)));
-			__builder.AddComponentParameter(84, "OnClickSecondary", RuntimeHelpers.TypeCheck<EventCallback<bool>>(EventCallback.Factory.Create<bool>(this, ((IEliminarGridController)Controller).OnRejectEliminarModelAsync)));
+			__builder.AddComponentParameter(83, "OnClickPrimary", RuntimeHelpers.TypeCheck<EventCallback<bool>>(EventCallback.Factory.Create<bool>(this, Controller.OnAcceptEliminarModelAsync)));
+			__builder.AddComponentParameter(84, "OnClickSecondary", RuntimeHelpers.TypeCheck<EventCallback<bool>>(EventCallback.Factory.Create<bool>(this, Controller.OnRejectEliminarModelAsync)));
 			__builder.CloseComponent();
 		}
 	}
