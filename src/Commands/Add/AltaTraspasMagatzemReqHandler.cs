@@ -109,7 +109,7 @@ internal class AltaTraspasMagatzemReqHandler
     /// </summary>
     private TraspasMagatzem CreateTraspasMagatzem(AltaTraspasMagatzemReq req)
     {
-        var traspasMagatzem = new TraspasMagatzem(
+        return new TraspasMagatzem(
         Id: Guid.NewGuid(),
         CodiEmpresa: req.CodiEmpresa,
         CodiCanal: req.CodiCanal,
@@ -121,8 +121,6 @@ internal class AltaTraspasMagatzemReqHandler
         CodiMagatzemDesti: req.CodiMagatzemDesti,
         Notes: req.Notes
     );
-
-        return traspasMagatzem;
     }
 
 
