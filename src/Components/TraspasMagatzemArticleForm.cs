@@ -61,9 +61,6 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                         __builder3.AddComponentParameter(16, "name", "traspasMagatzem_form");
                         __builder3.AddComponentParameter(17, "Model", Controller.EditModel);
                         __builder3.AddComponentParameter(18, "OnValidSubmit", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::Microsoft.AspNetCore.Components.Forms.EditContext>(this, Controller.HandleValidSubmitAsync));
-                        // The article list reacts when its dropdown opens or closes. This
-                        // presumably lets the controller fill ArticlesDataSource when it is needed
-                        // rather than up front.
                         __builder3.AddComponentParameter(19, "OnInvalidSubmit", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::Microsoft.AspNetCore.Components.Forms.EditContext>(this, Controller.HandleInvalidSubmitAsync));
                         // The EditContext created from EditModel cascades through this fragment.
                         // The validator, the bound editors and the ValidationSummary all share it.
@@ -71,13 +68,7 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                         {
                             __builder4.OpenComponent<global::DevExpress.Blazor.DxFormLayout>(21);
                             __builder4.AddComponentParameter(22, "CaptionPosition", global::DevExpress.Blazor.CaptionPosition.Vertical);
-                            // This is a two-way binding: picking an item writes EditModel.Article
-                            // directly. OnSelectedArticleEventHandlerAsync also receives the same
-                            // value through the callback above, so any dependent fields are set
-                            // there.
                             __builder4.AddComponentParameter(23, "CssClass", "w-100");
-                            // The expression ties validation messages to EditModel.Article.
-                            // Without it, errors for this field would not attach to the combo box.
                             __builder4.AddAttribute(24, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder5) =>
                             {
                                 __builder5.OpenComponent<global::Blazored.FluentValidation.FluentValidationValidator>(25);
@@ -107,6 +98,15 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                         __builder7.AddComponentParameter(38, "CaptionCssClass", "required-caption");
                                         __builder7.AddAttribute(39, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment<object>)(context => __builder9 =>
                                         {
+                                            // The article list reacts when its dropdown opens or closes. This
+                                            // presumably lets the controller fill ArticlesDataSource when it is needed
+                                            // rather than up front.
+                                            // This is a two-way binding: picking an item writes EditModel.Article
+                                            // directly. OnSelectedArticleEventHandlerAsync also receives the same
+                                            // value through the callback above, so any dependent fields are set
+                                            // there.
+                                            // The expression ties validation messages to EditModel.Article.
+                                            // Without it, errors for this field would not attach to the combo box.
                                             global::__Blazor.MyApp.TraspassosMagatzem.StdFormPlugin.Components.TraspasMagatzemArticleForm.TypeInference.CreateAdsComboBox_0(__builder9, 40, 41, "codiarticle_combobox", 42,
                                                 Controller.ArticlesDataSource,
                                                 43, Microsoft.AspNetCore.Components.EventCallback.Factory.Create<bool>(this, (value) => Controller.OnDropDownArticleVisibleChangedAsync(value)),
@@ -131,8 +131,6 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                                     __builder10.AddComponentParameter(57, "FieldName", "NomArticle");
                                                     __builder10.AddComponentParameter(58, "Caption", Controller.BuscarTrad("Descripció"));
                                                     __builder10.AddComponentParameter(59, "Width", "50px");
-                                                    // As with articles, the controller is told when the
-                                                    // serial/lot dropdown opens or closes.
                                                     __builder10.CloseComponent();
                                                 }));
                                         }));
@@ -178,6 +176,8 @@ namespace MyApp.TraspassosMagatzem.StdFormPlugin.Components
                                         __builder7.AddComponentParameter(86, "ColSpanMd", 2);
                                         __builder7.AddAttribute(87, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment<object>)(context => __builder9 =>
                                         {
+                                            // As with articles, the controller is told when the
+                                            // serial/lot dropdown opens or closes.
                                             global::__Blazor.MyApp.TraspassosMagatzem.StdFormPlugin.Components.TraspasMagatzemArticleForm.TypeInference.CreateAdsComboBox_1(__builder9, 88, 89, "serielot_combobox", 90,
                                                 Controller.SerieLotsDataSource,
                                                 91, Microsoft.AspNetCore.Components.EventCallback.Factory.Create<bool>(this, (value) => Controller.OnDropDownSerieLotVisibleChangedAsync(value)),
