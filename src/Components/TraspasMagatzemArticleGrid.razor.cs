@@ -1,4 +1,3 @@
-using MyApp.BlazorServer.Abstractions.ViewControllers;
 using MyApp.TraspassosMagatzem.StdFormPlugin.Data.Models;
 using MyApp.TraspassosMagatzem.StdSharedPlugin.Data.Requests;
 using MyApp.Common.Enums;
